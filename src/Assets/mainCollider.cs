@@ -1,0 +1,222 @@
+using UnityEngine;
+using System.Collections.Generic;
+ 
+public class mainCollider : MonoBehaviour
+{
+	
+	public GameObject _tools;
+	tools _toolsScript;
+	private tk2dSprite teethPolishColor;
+	public tk2dSprite teethPolishGrid;
+	Vector3 initialLocalPos;
+	public GameObject colorPalette;
+	public AudioClip[] sounds;
+	
+	public GameObject _functionalScreen;
+	
+	static Dictionary <string, int> bg;
+	
+	void Start() {
+		if(_tools!=null){
+			_toolsScript = _tools.GetComponent<tools>();
+		}
+		initialLocalPos = this.transform.localPosition;
+	}
+	
+	
+	void Update(){
+		if(teethPolishGrid != null){
+			if(this.teethPolishGrid.gameObject.name == "2"){
+				teethPolishGrid.gameObject.transform.localPosition = new Vector3(-129f, 100f, -2f);
+			}
+			else{
+				teethPolishGrid.gameObject.transform.localPosition = new Vector3(135f, 90f, 2f);
+			}
+		}
+		this.transform.localPosition = initialLocalPos;
+	}
+
+    private void OnTriggerEnter(Collider xyzCollider)
+    {   
+		if(this.transform.parent.gameObject.name == "drill"){
+			if(xyzCollider.tag == "hole"){
+				tk2dSprite holeSprite = xyzCollider.gameObject.GetComponent<tk2dSprite>();
+				if(holeSprite.color.a == 1){
+					if(xyzCollider.gameObject.GetComponent<OtherProgressiveActions>())
+						Destroy(xyzCollider.gameObject.GetComponent<OtherProgressiveActions>());
+					xyzCollider.gameObject.AddComponent("OtherProgressiveActions");
+					OtherProgressiveActions _hole = xyzCollider.gameObject.GetComponent<OtherProgressiveActions>();
+					_hole.SendMessage ("SetTool", this.gameObject.transform.parent.gameObject, SendMessageOptions.DontRequireReceiver);
+					
+				}
+			}
+		}
+		if(this.transform.parent.gameObject.name == "forcep"){
+			if(xyzCollider.tag == "tooth"){
+				tk2dSprite toothPart = xyzCollider.gameObject.GetComponent<tk2dSprite>();
+				GameObject e = GameObject.FindWithTag("referenceForcep");
+				if(e.name=="referenceForcep"){
+					if(xyzCollider.gameObject.name == "d1" || xyzCollider.gameObject.name == "d2" || xyzCollider.gameObject.name == "d3" || xyzCollider.gameObject.name == "d4" || xyzCollider.gameObject.name == "d5" || xyzCollider.gameObject.name == "d6" || xyzCollider.gameObject.name == "d7" || xyzCollider.gameObject.name == "d8" ){
+						e.gameObject.transform.rotation = Quaternion.Slerp(e.gameObject.transform.rotation, Quaternion.Euler(0, 0, 175f), 30f);
+						e.gameObject.SendMessage("setDown", xyzCollider.gameObject.transform, SendMessageOptions.DontRequireReceiver);
+					}else{
+						e.gameObject.transform.rotation = Quaternion.Slerp(e.gameObject.transform.rotation, Quaternion.Euler(0, 0, 0f), 30f);
+						e.gameObject.SendMessage("setUp", xyzCollider.gameObject.transform, SendMessageOptions.DontRequireReceiver);
+					}
+				}
+			}
+		}
+		if(this.transform.parent.gameObject.name == "handpiece"){
+			if(xyzCollider.tag == "tartar"){
+				tk2dSprite holeSprite = xyzCollider.gameObject.GetComponent<tk2dSprite>();
+				if(holeSprite.color.a == 1){
+					xyzCollider.gameObject.AddComponent("OtherProgressiveActions");
+					OtherProgressiveActions _hole = xyzCollider.gameObject.GetComponent<OtherProgressiveActions>();
+					_hole.SendMessage ("SetTool", this.gameObject.transform.parent.gameObject, SendMessageOptions.DontRequireReceiver);
+				}
+			}
+		}
+		if(this.transform.parent.gameObject.name == "suck"){
+			if(xyzCollider.tag == "mouth"){
+				_toolsScript.waterOut = true;
+				_toolsScript.waterIn = false;
+				_toolsScript.waterOutDelay = 0;
+			}
+		}
+		if(this.transform.parent.gameObject.name == "water"){
+			if(xyzCollider.tag == "mouth"){
+				_toolsScript.waterIn = true;
+				_toolsScript.waterOut = false;
+				_toolsScript.waterInDelay = 0;
+				foreach(Transform child in gameObject.transform.parent.gameObject.transform ){
+					if(child.name == "water"){
+						child.gameObject.SetActive(true);
+					}
+				}
+				audio.clip = sounds[0];
+				audio.loop = true;
+				audio.Play();
+			}
+		}
+		if(this.transform.parent.gameObject.name == "whitener"){
+			if(xyzCollider.tag == "tooth"){
+				tk2dSprite toothPart = xyzCollider.gameObject.GetComponent<tk2dSprite>();
+				if(toothPart.color == new Color(1f, 1f, 0.41f, 1f)){
+					xyzCollider.gameObject.AddComponent("Whitener");
+				}
+				audio.clip = sounds[0];
+				audio.loop = true;
+				audio.Play();
+			}
+		}
+		if(this.transform.parent.gameObject.name == "probe"){
+			if(xyzCollider.tag == "dirt"){
+				tk2dSprite toothStuff = xyzCollider.gameObject.GetComponent<tk2dSprite>();
+				if(toothStuff.color.a == 1){
+					var clone =  Instantiate(xyzCollider.gameObject, xyzCollider.gameObject.transform.position, xyzCollider.gameObject.transform.rotation) as GameObject;
+					clone.collider.enabled = false;
+					clone.gameObject.AddComponent("Whitener");
+					audio.PlayOneShot(sounds[0]);
+					toothStuff.color = new Color(1f, 1f, 1f, 0f);
+				}
+			}
+		}
+		if (this.transform.parent.gameObject.name == "polish"){
+			if(xyzCollider.tag == "tooth"){
+				tk2dSprite polishTooth = xyzCollider.gameObject.GetComponent<tk2dSprite>();
+				if(polishTooth.color.a != 0){
+					if (this.teethPolishColor == null){
+						polishTooth.color = new Color(1f, 1f, 1f, 1f);
+					}
+					else{
+						polishTooth.color = this.teethPolishColor.color;
+					}
+				}
+			}
+		}
+		if (this.transform.parent.gameObject.name == "sticker"){
+			if(xyzCollider.tag == "sticker"){
+				tk2dSprite stickerSprite = xyzCollider.gameObject.GetComponent<tk2dSprite>();
+				if(teethPolishColor.spriteId == 34 && teethPolishColor != null){
+					stickerSprite.color = new Color(1f, 1f, 1f, 0f);
+				}else{
+					tk2dSprite toothSprite = xyzCollider.gameObject.transform.parent.gameObject.GetComponent<tk2dSprite>();
+					if(toothSprite.color.a != 0){
+						stickerSprite.color = new Color(1f, 1f, 1f, 1f);
+						stickerSprite.SetSprite(teethPolishColor.spriteId);
+					}
+				}
+			}
+		}
+    }
+	
+	private void OnTriggerExit(Collider mouthCollider)
+    {
+		if(mouthCollider.tag == "mouth"){
+			if(this.transform.parent.gameObject.name == "suck" || this.transform.parent.gameObject.name == "water"){
+				_toolsScript.waterOut = false;
+				_toolsScript.waterIn = false;
+				_toolsScript.waterInDelay = -1;
+				_toolsScript.waterOutDelay = -1;
+				Debug.Log("out");
+			}
+		}
+		if(mouthCollider.tag == "mouth"){
+			if(this.transform.parent.gameObject.name == "suck" || this.transform.parent.gameObject.name == "water"){
+				foreach(Transform child in gameObject.transform.parent.gameObject.transform ){
+					if(child.name == "water"){
+						child.gameObject.SetActive(false);
+						audio.loop = false;
+						audio.Stop();
+					}
+				}
+				if(this.transform.parent.gameObject.transform.parent.gameObject.name == "whitener"){
+					audio.loop = false;
+					audio.Stop();
+				}
+			}
+		}
+	}
+	
+	private void msg(Transform data){
+		this.teethPolishColor = data.gameObject.GetComponent<tk2dSprite>();
+		this.colorPalette.SetActive(false);
+		this.teethPolishGrid.color = teethPolishColor.color;
+		tk2dSprite holeSprite = this.transform.gameObject.GetComponent<tk2dSprite>();
+		holeSprite.color = teethPolishColor.color;
+		audio.clip = sounds[0];
+		audio.Play();
+		// For the Functional Screen.
+		this._functionalScreen.SendMessage("activateScreenObjects", SendMessageOptions.DontRequireReceiver);
+	}
+	
+	private void msgSticker(Transform data){
+		this.teethPolishColor = data.gameObject.GetComponent<tk2dSprite>();
+		this.colorPalette.SetActive(false);
+		this.teethPolishGrid.SetSprite(teethPolishColor.spriteId);
+		tk2dSprite holeSprite = this.transform.gameObject.GetComponent<tk2dSprite>();
+		audio.clip = sounds[0];
+		audio.Play();
+		// For the Functional Screen.
+		this._functionalScreen.SendMessage("activateScreenObjects", SendMessageOptions.DontRequireReceiver);
+	}
+	
+	private void showPalette(Transform data){
+		this.teethPolishGrid = data.gameObject.GetComponent<tk2dSprite>();
+		colorPalette.SetActive(true);
+		// For the Functional Screen.
+		this._functionalScreen.SendMessage("deactivateScreenObjects", SendMessageOptions.DontRequireReceiver);
+	}
+	
+	private void showSticker(Transform data){
+		colorPalette.SetActive(true);
+		// For the Functional Screen.
+		this._functionalScreen.SendMessage("deactivateScreenObjects", SendMessageOptions.DontRequireReceiver);
+	}
+	
+	private void stopAudio(){
+		audio.loop = false;
+		audio.Stop();
+	}
+	
+}
