@@ -9,7 +9,7 @@ public static class Scene {
 
 	public static void Build() {
 		Player.Reset();
-		AppManager.toggle = true;
+		AppManager.toggle = true; // statics start fresh, as at launch
 		roots = new List<GameObject>();
 		AudioClip click = new AudioClip("click");
 
