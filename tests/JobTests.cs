@@ -89,15 +89,17 @@ public class JobTests {
 
 	[Fact]
 	public void TeethPatternAndUndo() {
+		Sprite("game/teeth/u5/hole").color = new Color(1, 1, 1, 0);
 		Play("frames 1", "send game/teeth generatePattern");
 		Color yellow = new Color(1, 1, 0.41f, 1);
 		foreach (tk2dSprite tooth in At("game/teeth").GetComponent<teeth>()._teeth) {
 			int spots = 0;
 			foreach (string spot in new string[] { "tartar", "dirt", "hole" }) {
 				if (At("game/teeth/" + tooth.name + "/" + spot).activeSelf) spots++;
+				Assert.Equal(Color.white, Sprite("game/teeth/" + tooth.name + "/" + spot).color);
 			}
 			Assert.Equal(tooth.tempColor, tooth.color);
-			Assert.True(tooth.color == Color.white && spots <= 1 || tooth.color == Color.gray && spots == 0 || tooth.color == yellow);
+			Assert.True(tooth.color == Color.white && spots <= 1 || tooth.color == Color.gray && spots == 0 || tooth.color == yellow && spots == 1);
 			Assert.True(At("game/teeth/" + tooth.name + "/sticker").activeSelf);
 			Assert.Equal(0, Sprite("game/teeth/" + tooth.name + "/sticker").color.a);
 		}
@@ -126,7 +128,8 @@ public class JobTests {
 		Play("release game/tools/drill");
 		Assert.False(At("game/tools/drill/mainCollider").collider.enabled);
 		Assert.Null(At("game/tools/drill").GetComponent<tk2dSpriteAnimator>().playing);
-		Play("frames 40");
+		Play("frames 10", "press game/tools/probe", "release game/tools/probe", "frames 40");
+		Assert.True(At("game/tools/probe/mainCollider").collider.enabled);
 		Position(-320, -200, -5, At("game/tools/drill").transform.localPosition);
 		Assert.True(At("game/tools/drill/mainCollider").collider.enabled);
 		Assert.False(At("game/tools/tip").activeSelf);

@@ -1,6 +1,6 @@
 // Stands in for iTween, an Asset Store package: a tween is a component on the moved object that runs
 // frame by frame, evenly, from where the object is when it starts to exactly its target, then sends
-// "oncomplete". Not iTween's code; written from what the game calls.
+// "oncomplete" with "oncompleteparams". Not iTween's code; written from what the game calls.
 using System;
 using System.Collections;
 using UnityEngine;
@@ -74,7 +74,7 @@ public class iTween : MonoBehaviour {
 		Destroy(this);
 		if (args.Contains("oncomplete")) {
 			GameObject target = args.Contains("oncompletetarget") ? (GameObject)args["oncompletetarget"] : gameObject;
-			target.SendMessage((string)args["oncomplete"], SendMessageOptions.DontRequireReceiver);
+			target.SendMessage((string)args["oncomplete"], args["oncompleteparams"], SendMessageOptions.DontRequireReceiver);
 		}
 	}
 }

@@ -78,6 +78,7 @@ public class teeth : MonoBehaviour {
             foreach (Transform child in tooth.transform)
             {
                 child.gameObject.SetActive(false);
+                child.gameObject.GetComponent<tk2dSprite>().color = Color.white;
 
                 if (child.name == "sticker")
                 {
@@ -97,6 +98,7 @@ public class teeth : MonoBehaviour {
 
             tk2dSprite sprite;
             int randomType = Random.Range(1, 7);
+            int yellowType = Random.Range(1, 4);
             switch (randomType)
             {
                 case 1:
@@ -211,7 +213,7 @@ public class teeth : MonoBehaviour {
                         tooth.tempColor = Color.white;
                         break;
                     case "yellow":
-                        switch (Random.Range(1, 4))
+                        switch (yellowType)
                         {
                             case 1:
                                 if (child.name == "tartar")

@@ -175,7 +175,7 @@ public class tools : MonoBehaviour {
         this._tool.gameObject.transform.rotation = Quaternion.Slerp(this._tool.gameObject.transform.rotation, Quaternion.Euler(0, 0, 0), 30f);
 
         iTween.MoveTo(_gameObject, iTween.Hash("position", this._tool.intialPos, "islocal", true, "time", 0.6));
-        iTween.MoveTo(this._tool.mainCollider, iTween.Hash("position", this._tool.pivot, "islocal", true, "time", 0.6, "oncomplete", "colliderReset", "oncompletetarget", this.gameObject));
+        iTween.MoveTo(this._tool.mainCollider, iTween.Hash("position", this._tool.pivot, "islocal", true, "time", 0.6, "oncomplete", "colliderReset", "oncompletetarget", this.gameObject, "oncompleteparams", this._tool.mainCollider));
 
         if (_gameObject.name == "drill")
         {
@@ -183,10 +183,10 @@ public class tools : MonoBehaviour {
             animatedSprite.Stop();
         }
     }
-    void colliderReset()
+    void colliderReset(GameObject _mainCollider)
     {
         
-            this._tool.mainCollider.collider.enabled = true;
+            _mainCollider.collider.enabled = true;
             
     }
     void toolDrag(GameObject _gameObject)
