@@ -36,55 +36,55 @@ public class mainCollider : MonoBehaviour
 		this.transform.localPosition = initialLocalPos;
 	}
 
-    private void OnTriggerEnter(Collider xyzCollider)
+    private void OnTriggerEnter(Collider other)
     {   
 		if(this.transform.parent.gameObject.name == "drill"){
-			if(xyzCollider.tag == "hole"){
-				tk2dSprite holeSprite = xyzCollider.gameObject.GetComponent<tk2dSprite>();
+			if(other.tag == "hole"){
+				tk2dSprite holeSprite = other.gameObject.GetComponent<tk2dSprite>();
 				if(holeSprite.color.a == 1){
-					if(xyzCollider.gameObject.GetComponent<OtherProgressiveActions>())
-						Destroy(xyzCollider.gameObject.GetComponent<OtherProgressiveActions>());
-					xyzCollider.gameObject.AddComponent("OtherProgressiveActions");
-					OtherProgressiveActions _hole = xyzCollider.gameObject.GetComponent<OtherProgressiveActions>();
+					if(other.gameObject.GetComponent<OtherProgressiveActions>())
+						Destroy(other.gameObject.GetComponent<OtherProgressiveActions>());
+					other.gameObject.AddComponent("OtherProgressiveActions");
+					OtherProgressiveActions _hole = other.gameObject.GetComponent<OtherProgressiveActions>();
 					_hole.SendMessage ("SetTool", this.gameObject.transform.parent.gameObject, SendMessageOptions.DontRequireReceiver);
 					
 				}
 			}
 		}
 		if(this.transform.parent.gameObject.name == "forcep"){
-			if(xyzCollider.tag == "tooth"){
-				tk2dSprite toothPart = xyzCollider.gameObject.GetComponent<tk2dSprite>();
-				GameObject e = GameObject.FindWithTag("referenceForcep");
-				if(e.name=="referenceForcep"){
-					if(xyzCollider.gameObject.name == "d1" || xyzCollider.gameObject.name == "d2" || xyzCollider.gameObject.name == "d3" || xyzCollider.gameObject.name == "d4" || xyzCollider.gameObject.name == "d5" || xyzCollider.gameObject.name == "d6" || xyzCollider.gameObject.name == "d7" || xyzCollider.gameObject.name == "d8" ){
-						e.gameObject.transform.rotation = Quaternion.Slerp(e.gameObject.transform.rotation, Quaternion.Euler(0, 0, 175f), 30f);
-						e.gameObject.SendMessage("setDown", xyzCollider.gameObject.transform, SendMessageOptions.DontRequireReceiver);
+			if(other.tag == "tooth"){
+				tk2dSprite toothPart = other.gameObject.GetComponent<tk2dSprite>();
+				GameObject refForcep = GameObject.FindWithTag("referenceForcep");
+				if(refForcep.name=="referenceForcep"){
+					if(other.gameObject.name == "d1" || other.gameObject.name == "d2" || other.gameObject.name == "d3" || other.gameObject.name == "d4" || other.gameObject.name == "d5" || other.gameObject.name == "d6" || other.gameObject.name == "d7" || other.gameObject.name == "d8" ){
+						refForcep.gameObject.transform.rotation = Quaternion.Slerp(refForcep.gameObject.transform.rotation, Quaternion.Euler(0, 0, 175f), 30f);
+						refForcep.gameObject.SendMessage("setDown", other.gameObject.transform, SendMessageOptions.DontRequireReceiver);
 					}else{
-						e.gameObject.transform.rotation = Quaternion.Slerp(e.gameObject.transform.rotation, Quaternion.Euler(0, 0, 0f), 30f);
-						e.gameObject.SendMessage("setUp", xyzCollider.gameObject.transform, SendMessageOptions.DontRequireReceiver);
+						refForcep.gameObject.transform.rotation = Quaternion.Slerp(refForcep.gameObject.transform.rotation, Quaternion.Euler(0, 0, 0f), 30f);
+						refForcep.gameObject.SendMessage("setUp", other.gameObject.transform, SendMessageOptions.DontRequireReceiver);
 					}
 				}
 			}
 		}
 		if(this.transform.parent.gameObject.name == "handpiece"){
-			if(xyzCollider.tag == "tartar"){
-				tk2dSprite holeSprite = xyzCollider.gameObject.GetComponent<tk2dSprite>();
-				if(holeSprite.color.a == 1){
-					xyzCollider.gameObject.AddComponent("OtherProgressiveActions");
-					OtherProgressiveActions _hole = xyzCollider.gameObject.GetComponent<OtherProgressiveActions>();
-					_hole.SendMessage ("SetTool", this.gameObject.transform.parent.gameObject, SendMessageOptions.DontRequireReceiver);
+			if(other.tag == "tartar"){
+				tk2dSprite tartarSprite = other.gameObject.GetComponent<tk2dSprite>();
+				if(tartarSprite.color.a == 1){
+					other.gameObject.AddComponent("OtherProgressiveActions");
+					OtherProgressiveActions _tartar = other.gameObject.GetComponent<OtherProgressiveActions>();
+					_tartar.SendMessage ("SetTool", this.gameObject.transform.parent.gameObject, SendMessageOptions.DontRequireReceiver);
 				}
 			}
 		}
 		if(this.transform.parent.gameObject.name == "suck"){
-			if(xyzCollider.tag == "mouth"){
+			if(other.tag == "mouth"){
 				_toolsScript.waterOut = true;
 				_toolsScript.waterIn = false;
 				_toolsScript.waterOutDelay = 0;
 			}
 		}
 		if(this.transform.parent.gameObject.name == "water"){
-			if(xyzCollider.tag == "mouth"){
+			if(other.tag == "mouth"){
 				_toolsScript.waterIn = true;
 				_toolsScript.waterOut = false;
 				_toolsScript.waterInDelay = 0;
@@ -99,10 +99,10 @@ public class mainCollider : MonoBehaviour
 			}
 		}
 		if(this.transform.parent.gameObject.name == "whitener"){
-			if(xyzCollider.tag == "tooth"){
-				tk2dSprite toothPart = xyzCollider.gameObject.GetComponent<tk2dSprite>();
+			if(other.tag == "tooth"){
+				tk2dSprite toothPart = other.gameObject.GetComponent<tk2dSprite>();
 				if(toothPart.color == new Color(1f, 1f, 0.41f, 1f)){
-					xyzCollider.gameObject.AddComponent("Whitener");
+					other.gameObject.AddComponent("Whitener");
 				}
 				audio.clip = sounds[0];
 				audio.loop = true;
@@ -110,20 +110,20 @@ public class mainCollider : MonoBehaviour
 			}
 		}
 		if(this.transform.parent.gameObject.name == "probe"){
-			if(xyzCollider.tag == "dirt"){
-				tk2dSprite toothStuff = xyzCollider.gameObject.GetComponent<tk2dSprite>();
-				if(toothStuff.color.a == 1){
-					var clone =  Instantiate(xyzCollider.gameObject, xyzCollider.gameObject.transform.position, xyzCollider.gameObject.transform.rotation) as GameObject;
+			if(other.tag == "dirt"){
+				tk2dSprite dirtSprite = other.gameObject.GetComponent<tk2dSprite>();
+				if(dirtSprite.color.a == 1){
+					var clone =  Instantiate(other.gameObject, other.gameObject.transform.position, other.gameObject.transform.rotation) as GameObject;
 					clone.collider.enabled = false;
 					clone.gameObject.AddComponent("Whitener");
 					audio.PlayOneShot(sounds[0]);
-					toothStuff.color = new Color(1f, 1f, 1f, 0f);
+					dirtSprite.color = new Color(1f, 1f, 1f, 0f);
 				}
 			}
 		}
 		if (this.transform.parent.gameObject.name == "polish"){
-			if(xyzCollider.tag == "tooth"){
-				tk2dSprite polishTooth = xyzCollider.gameObject.GetComponent<tk2dSprite>();
+			if(other.tag == "tooth"){
+				tk2dSprite polishTooth = other.gameObject.GetComponent<tk2dSprite>();
 				if(polishTooth.color.a != 0){
 					if (this.teethPolishColor == null){
 						polishTooth.color = new Color(1f, 1f, 1f, 1f);
@@ -135,12 +135,12 @@ public class mainCollider : MonoBehaviour
 			}
 		}
 		if (this.transform.parent.gameObject.name == "sticker"){
-			if(xyzCollider.tag == "sticker"){
-				tk2dSprite stickerSprite = xyzCollider.gameObject.GetComponent<tk2dSprite>();
+			if(other.tag == "sticker"){
+				tk2dSprite stickerSprite = other.gameObject.GetComponent<tk2dSprite>();
 				if(teethPolishColor.spriteId == 34 && teethPolishColor != null){
 					stickerSprite.color = new Color(1f, 1f, 1f, 0f);
 				}else{
-					tk2dSprite toothSprite = xyzCollider.gameObject.transform.parent.gameObject.GetComponent<tk2dSprite>();
+					tk2dSprite toothSprite = other.gameObject.transform.parent.gameObject.GetComponent<tk2dSprite>();
 					if(toothSprite.color.a != 0){
 						stickerSprite.color = new Color(1f, 1f, 1f, 1f);
 						stickerSprite.SetSprite(teethPolishColor.spriteId);
@@ -182,8 +182,8 @@ public class mainCollider : MonoBehaviour
 		this.teethPolishColor = data.gameObject.GetComponent<tk2dSprite>();
 		this.colorPalette.SetActive(false);
 		this.teethPolishGrid.color = teethPolishColor.color;
-		tk2dSprite holeSprite = this.transform.gameObject.GetComponent<tk2dSprite>();
-		holeSprite.color = teethPolishColor.color;
+		tk2dSprite polishSprite = this.transform.gameObject.GetComponent<tk2dSprite>();
+		polishSprite.color = teethPolishColor.color;
 		audio.clip = sounds[0];
 		audio.Play();
 		// For the Functional Screen.

@@ -3,7 +3,7 @@ using UnityEngine;
 public class referenceForcep : MonoBehaviour {
 
 	Vector3 initialLocalPos;
-	Vector3 templLocalPos;
+	Vector3 tempLocalPos;
 	Transform tooth;
 	bool toolSet;
 	tk2dSprite _sprite;
@@ -79,8 +79,8 @@ public class referenceForcep : MonoBehaviour {
 			if(!actionPerformed){
 				actionPerformed = true;
 				Debug.Log("Break the Tooth");
-				tk2dSprite transSprite = tooth.gameObject.GetComponent<tk2dSprite>();
-				transSprite.color = new Color(1f,1f,1f,0f);
+				tk2dSprite toothSprite = tooth.gameObject.GetComponent<tk2dSprite>();
+				toothSprite.color = new Color(1f,1f,1f,0f);
 				
 				foreach(Transform child in tooth)
 				{
@@ -113,11 +113,11 @@ public class referenceForcep : MonoBehaviour {
 		tooth = _tooth;
 		initialLocalPos = tooth.position;
 		base.transform.localPosition = initialLocalPos;
-		templLocalPos = initialLocalPos;
-		templLocalPos.x = templLocalPos.x + 5f;
-		templLocalPos.y = templLocalPos.y - 50f;
-		templLocalPos.z = 4f;
-		base.transform.localPosition = templLocalPos;
+		tempLocalPos = initialLocalPos;
+		tempLocalPos.x = tempLocalPos.x + 5f;
+		tempLocalPos.y = tempLocalPos.y - 50f;
+		tempLocalPos.z = 4f;
+		base.transform.localPosition = tempLocalPos;
 	}
 	
 	private void setDown(Transform _tooth){
@@ -130,11 +130,11 @@ public class referenceForcep : MonoBehaviour {
 		tooth = _tooth;
 		initialLocalPos = tooth.position;
 		base.transform.localPosition = initialLocalPos;
-		templLocalPos = initialLocalPos;
-		templLocalPos.x = templLocalPos.x - 5f;
-		templLocalPos.y = templLocalPos.y + 50f;
-		templLocalPos.z = 4f;
-		base.transform.localPosition = templLocalPos;
+		tempLocalPos = initialLocalPos;
+		tempLocalPos.x = tempLocalPos.x - 5f;
+		tempLocalPos.y = tempLocalPos.y + 50f;
+		tempLocalPos.z = 4f;
+		base.transform.localPosition = tempLocalPos;
 	}
 	
 	private void hideFromScene(bool stateDown){
@@ -170,9 +170,9 @@ public class referenceForcep : MonoBehaviour {
 	
 	//Actions By Props
 	private void msg(Transform data){
-		tk2dSprite transHolder = tooth.gameObject.GetComponent<tk2dSprite>();
-		transHolder.color = new Color(1f, 1f, 1f, 1f);
-		transHolder.SetSprite(data.gameObject.GetComponent<tk2dSprite>().spriteId);
+		tk2dSprite toothSprite = tooth.gameObject.GetComponent<tk2dSprite>();
+		toothSprite.color = new Color(1f, 1f, 1f, 1f);
+		toothSprite.SetSprite(data.gameObject.GetComponent<tk2dSprite>().spriteId);
 		this.audio.Play();
 		
 		//For the Functional Screen

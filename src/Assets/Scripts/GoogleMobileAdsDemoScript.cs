@@ -9,15 +9,15 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 	private void Start()
 	{
 		#if UNITY_ANDROID
-		string appId = "ca-app-pub-XXXXXXXXXXXXXXXX/NNNNNNNNNN";
+		string adUnitId = "ca-app-pub-XXXXXXXXXXXXXXXX/NNNNNNNNNN";
 		#elif UNITY_IPHONE
-		string appId = "ca-app-pub-XXXXXXXXXXXXXXXX/NNNNNNNNNN";
+		string adUnitId = "ca-app-pub-XXXXXXXXXXXXXXXX/NNNNNNNNNN";
 		#else
-		string appId = "unexpected_platform";
+		string adUnitId = "unexpected_platform";
 		#endif
 		
 		// Create a 320x50 banner at the top of the screen.
-		bannerView = new BannerView(appId, AdSize.Banner, AdPosition.Top);
+		bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Top);
 		// Register for ad events.
 		bannerView.AdLoaded += HandleAdLoaded;
 		bannerView.AdFailedToLoad += HandleAdFailedToLoad;

@@ -64,17 +64,17 @@ public class OtherProgressiveActions : MonoBehaviour {
 
 
 
-	void OnTriggerEnter(Collider xyzCollider)
+	void OnTriggerEnter(Collider other)
 	{
-		if (xyzCollider.gameObject.transform.parent.gameObject.name == relativeTool.name)
+		if (other.gameObject.transform.parent.gameObject.name == relativeTool.name)
 		{
 			doAction = true;
 		}
 	}
 
-	void OnTriggerExit(Collider xyzCollider)
+	void OnTriggerExit(Collider other)
 	{
-		if (xyzCollider.gameObject.transform.parent.gameObject.name == relativeTool.name)
+		if (other.gameObject.transform.parent.gameObject.name == relativeTool.name)
 		{
 			doAction = false;
 		}

@@ -58,12 +58,12 @@ public class teeth : MonoBehaviour {
             {
                 
 
-                tk2dSprite sticker = child.gameObject.GetComponent<tk2dSprite>();
-                sticker.color = Color.white;
+                tk2dSprite childSprite = child.gameObject.GetComponent<tk2dSprite>();
+                childSprite.color = Color.white;
 
                 if(child.name == "sticker")
                 {
-                    sticker.color = new Color(1, 1, 1, 0);
+                    childSprite.color = new Color(1, 1, 1, 0);
                 }
 
             }

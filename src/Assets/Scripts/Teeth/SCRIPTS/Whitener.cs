@@ -24,11 +24,11 @@ public class Whitener : MonoBehaviour {
 		if (_teethToWhitener != null && _teethToWhitener.tag != "dirt") {
 			if (whitenerDelay == 0 && whitener) {
 				whitenerDelay = 10;
-				float _alpha = _teethToWhitener.color.b;
+				float _blue = _teethToWhitener.color.b;
 				
-				_alpha += 0.05f;
+				_blue += 0.05f;
 				
-				_teethToWhitener.color = new Color(1, 1, _alpha, 1); 
+				_teethToWhitener.color = new Color(1, 1, _blue, 1); 
 				
 				if (_teethToWhitener.color.b >= 1f)
 				{
