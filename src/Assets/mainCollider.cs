@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
  
 public class mainCollider : MonoBehaviour
 {
@@ -14,8 +13,6 @@ public class mainCollider : MonoBehaviour
 	
 	public GameObject _functionalScreen;
 	
-	static Dictionary <string, int> bg;
-	
 	void Start() {
 		if(_tools!=null){
 			_toolsScript = _tools.GetComponent<tools>();
@@ -27,10 +24,10 @@ public class mainCollider : MonoBehaviour
 	void Update(){
 		if(teethPolishGrid != null){
 			if(this.teethPolishGrid.gameObject.name == "2"){
-				teethPolishGrid.gameObject.transform.localPosition = new Vector3(-129f, 100f, -2f);
+				teethPolishGrid.transform.localPosition = new Vector3(-129f, 100f, -2f);
 			}
 			else{
-				teethPolishGrid.gameObject.transform.localPosition = new Vector3(135f, 90f, 2f);
+				teethPolishGrid.transform.localPosition = new Vector3(135f, 90f, 2f);
 			}
 		}
 		this.transform.localPosition = initialLocalPos;
@@ -46,22 +43,21 @@ public class mainCollider : MonoBehaviour
 						Destroy(other.gameObject.GetComponent<OtherProgressiveActions>());
 					other.gameObject.AddComponent("OtherProgressiveActions");
 					OtherProgressiveActions _hole = other.gameObject.GetComponent<OtherProgressiveActions>();
-					_hole.SendMessage ("SetTool", this.gameObject.transform.parent.gameObject, SendMessageOptions.DontRequireReceiver);
+					_hole.SendMessage ("SetTool", this.transform.parent.gameObject, SendMessageOptions.DontRequireReceiver);
 					
 				}
 			}
 		}
 		if(this.transform.parent.gameObject.name == "forcep"){
 			if(other.tag == "tooth"){
-				tk2dSprite toothPart = other.gameObject.GetComponent<tk2dSprite>();
 				GameObject refForcep = GameObject.FindWithTag("referenceForcep");
 				if(refForcep.name=="referenceForcep"){
 					if(other.gameObject.name == "d1" || other.gameObject.name == "d2" || other.gameObject.name == "d3" || other.gameObject.name == "d4" || other.gameObject.name == "d5" || other.gameObject.name == "d6" || other.gameObject.name == "d7" || other.gameObject.name == "d8" ){
-						refForcep.gameObject.transform.rotation = Quaternion.Slerp(refForcep.gameObject.transform.rotation, Quaternion.Euler(0, 0, 175f), 30f);
-						refForcep.gameObject.SendMessage("setDown", other.gameObject.transform, SendMessageOptions.DontRequireReceiver);
+						refForcep.transform.rotation = Quaternion.Slerp(refForcep.transform.rotation, Quaternion.Euler(0, 0, 175f), 30f);
+						refForcep.SendMessage("setDown", other.transform, SendMessageOptions.DontRequireReceiver);
 					}else{
-						refForcep.gameObject.transform.rotation = Quaternion.Slerp(refForcep.gameObject.transform.rotation, Quaternion.Euler(0, 0, 0f), 30f);
-						refForcep.gameObject.SendMessage("setUp", other.gameObject.transform, SendMessageOptions.DontRequireReceiver);
+						refForcep.transform.rotation = Quaternion.Slerp(refForcep.transform.rotation, Quaternion.Euler(0, 0, 0f), 30f);
+						refForcep.SendMessage("setUp", other.transform, SendMessageOptions.DontRequireReceiver);
 					}
 				}
 			}
@@ -72,7 +68,7 @@ public class mainCollider : MonoBehaviour
 				if(tartarSprite.color.a == 1){
 					other.gameObject.AddComponent("OtherProgressiveActions");
 					OtherProgressiveActions _tartar = other.gameObject.GetComponent<OtherProgressiveActions>();
-					_tartar.SendMessage ("SetTool", this.gameObject.transform.parent.gameObject, SendMessageOptions.DontRequireReceiver);
+					_tartar.SendMessage ("SetTool", this.transform.parent.gameObject, SendMessageOptions.DontRequireReceiver);
 				}
 			}
 		}
@@ -88,7 +84,7 @@ public class mainCollider : MonoBehaviour
 				_toolsScript.waterIn = true;
 				_toolsScript.waterOut = false;
 				_toolsScript.waterInDelay = 0;
-				foreach(Transform child in gameObject.transform.parent.gameObject.transform ){
+				foreach(Transform child in transform.parent ){
 					if(child.name == "water"){
 						child.gameObject.SetActive(true);
 					}
@@ -113,9 +109,9 @@ public class mainCollider : MonoBehaviour
 			if(other.tag == "dirt"){
 				tk2dSprite dirtSprite = other.gameObject.GetComponent<tk2dSprite>();
 				if(dirtSprite.color.a == 1){
-					var clone =  Instantiate(other.gameObject, other.gameObject.transform.position, other.gameObject.transform.rotation) as GameObject;
+					var clone =  Instantiate(other.gameObject, other.transform.position, other.transform.rotation) as GameObject;
 					clone.collider.enabled = false;
-					clone.gameObject.AddComponent("Whitener");
+					clone.AddComponent("Whitener");
 					audio.PlayOneShot(sounds[0]);
 					dirtSprite.color = new Color(1f, 1f, 1f, 0f);
 				}
@@ -140,7 +136,7 @@ public class mainCollider : MonoBehaviour
 				if(teethPolishColor.spriteId == 34 && teethPolishColor != null){
 					stickerSprite.color = new Color(1f, 1f, 1f, 0f);
 				}else{
-					tk2dSprite toothSprite = other.gameObject.transform.parent.gameObject.GetComponent<tk2dSprite>();
+					tk2dSprite toothSprite = other.transform.parent.gameObject.GetComponent<tk2dSprite>();
 					if(toothSprite.color.a != 0){
 						stickerSprite.color = new Color(1f, 1f, 1f, 1f);
 						stickerSprite.SetSprite(teethPolishColor.spriteId);
@@ -163,14 +159,14 @@ public class mainCollider : MonoBehaviour
 		}
 		if(mouthCollider.tag == "mouth"){
 			if(this.transform.parent.gameObject.name == "suck" || this.transform.parent.gameObject.name == "water"){
-				foreach(Transform child in gameObject.transform.parent.gameObject.transform ){
+				foreach(Transform child in transform.parent ){
 					if(child.name == "water"){
 						child.gameObject.SetActive(false);
 						audio.loop = false;
 						audio.Stop();
 					}
 				}
-				if(this.transform.parent.gameObject.transform.parent.gameObject.name == "whitener"){
+				if(this.transform.parent.parent.name == "whitener"){
 					audio.loop = false;
 					audio.Stop();
 				}
@@ -182,7 +178,7 @@ public class mainCollider : MonoBehaviour
 		this.teethPolishColor = data.gameObject.GetComponent<tk2dSprite>();
 		this.colorPalette.SetActive(false);
 		this.teethPolishGrid.color = teethPolishColor.color;
-		tk2dSprite polishSprite = this.transform.gameObject.GetComponent<tk2dSprite>();
+		tk2dSprite polishSprite = this.GetComponent<tk2dSprite>();
 		polishSprite.color = teethPolishColor.color;
 		audio.clip = sounds[0];
 		audio.Play();
@@ -194,7 +190,6 @@ public class mainCollider : MonoBehaviour
 		this.teethPolishColor = data.gameObject.GetComponent<tk2dSprite>();
 		this.colorPalette.SetActive(false);
 		this.teethPolishGrid.SetSprite(teethPolishColor.spriteId);
-		tk2dSprite holeSprite = this.transform.gameObject.GetComponent<tk2dSprite>();
 		audio.clip = sounds[0];
 		audio.Play();
 		// For the Functional Screen.

@@ -37,7 +37,7 @@ public class mainScreen : MonoBehaviour {
 	}
 	
 	void OnEnable(){
-		_mainScreen = this.transform.gameObject;
+		_mainScreen = this.gameObject;
 		_mainScreen.transform.position = new Vector3(0,0,9);
 		logo.transform.position = new Vector3(-500,250,9);
 		character.transform.position = new Vector3(0,-600,9);

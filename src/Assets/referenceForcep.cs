@@ -25,7 +25,7 @@ public class referenceForcep : MonoBehaviour {
 	public GameObject _adContent;
 	
 	void Start () {
-		_sprite = base.gameObject.GetComponent<tk2dSprite>();
+		_sprite = this.GetComponent<tk2dSprite>();
 		actionPerformed = true;
 		
 		if(toolAudio!=null){
@@ -70,8 +70,7 @@ public class referenceForcep : MonoBehaviour {
 			if(toolSet){
 				animate();
 				this.tool.transform.rotation = this.transform.rotation;
-				Vector3 t = this.transform.position;
-				this.tool.transform.position = t;
+				this.tool.transform.position = this.transform.position;
 			}else{
 				
 			}
@@ -112,12 +111,12 @@ public class referenceForcep : MonoBehaviour {
 		
 		tooth = _tooth;
 		initialLocalPos = tooth.position;
-		base.transform.localPosition = initialLocalPos;
+		this.transform.localPosition = initialLocalPos;
 		tempLocalPos = initialLocalPos;
 		tempLocalPos.x = tempLocalPos.x + 5f;
 		tempLocalPos.y = tempLocalPos.y - 50f;
 		tempLocalPos.z = 4f;
-		base.transform.localPosition = tempLocalPos;
+		this.transform.localPosition = tempLocalPos;
 	}
 	
 	private void setDown(Transform _tooth){
@@ -129,12 +128,12 @@ public class referenceForcep : MonoBehaviour {
 		
 		tooth = _tooth;
 		initialLocalPos = tooth.position;
-		base.transform.localPosition = initialLocalPos;
+		this.transform.localPosition = initialLocalPos;
 		tempLocalPos = initialLocalPos;
 		tempLocalPos.x = tempLocalPos.x - 5f;
 		tempLocalPos.y = tempLocalPos.y + 50f;
 		tempLocalPos.z = 4f;
-		base.transform.localPosition = tempLocalPos;
+		this.transform.localPosition = tempLocalPos;
 	}
 	
 	private void hideFromScene(bool stateDown){
@@ -143,7 +142,7 @@ public class referenceForcep : MonoBehaviour {
 		numberOfIterations = 0;
 		actionPerformed = false;
 		}else{
-			base.transform.position = new Vector3(100f, 100f, 100f);
+			this.transform.position = new Vector3(100f, 100f, 100f);
 			_sprite.color = new Color(1f,1f,1f,0.5f);
 		}
 	}
@@ -153,7 +152,7 @@ public class referenceForcep : MonoBehaviour {
 	
 	private void hideFromActingScreen(){
 		this.toolSet = false;
-		base.transform.position = new Vector3(100f, 100f, 100f);
+		this.transform.position = new Vector3(100f, 100f, 100f);
 		_sprite.color = new Color(1f,1f,1f,0.5f);
 		
 		this._teethWindow.SetActive(true);
@@ -165,7 +164,7 @@ public class referenceForcep : MonoBehaviour {
 	}
 	
 	private void animate(){
-		gameObject.transform.rotation = Quaternion.Slerp(base.gameObject.transform.rotation, Quaternion.Euler(0, 0, valForAnimation/2), 30f);
+		this.transform.rotation = Quaternion.Slerp(this.transform.rotation, Quaternion.Euler(0, 0, valForAnimation/2), 30f);
 	}
 	
 	//Actions By Props

@@ -66,7 +66,7 @@ public class OtherProgressiveActions : MonoBehaviour {
 
 	void OnTriggerEnter(Collider other)
 	{
-		if (other.gameObject.transform.parent.gameObject.name == relativeTool.name)
+		if (other.transform.parent.name == relativeTool.name)
 		{
 			doAction = true;
 		}
@@ -74,7 +74,7 @@ public class OtherProgressiveActions : MonoBehaviour {
 
 	void OnTriggerExit(Collider other)
 	{
-		if (other.gameObject.transform.parent.gameObject.name == relativeTool.name)
+		if (other.transform.parent.name == relativeTool.name)
 		{
 			doAction = false;
 		}

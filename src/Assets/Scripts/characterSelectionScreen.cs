@@ -22,7 +22,7 @@ public class characterSelectionScreen : MonoBehaviour {
 
 	void OnEnable()
 	{
-		_currentScreen = this.transform.gameObject;
+		_currentScreen = this.gameObject;
 
 		_currentScreen.transform.position = new Vector3(1000, 0, 9);
 

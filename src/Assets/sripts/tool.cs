@@ -19,7 +19,7 @@ public class tool : MonoBehaviour {
 
 	void Start () {
 
-        intialPos = gameObject.transform.localPosition;
+        intialPos = transform.localPosition;
 
         pivot = this.mainCollider.transform.localPosition;
 
@@ -92,8 +92,7 @@ public class tool : MonoBehaviour {
                 {
                     if (child.name == "mainCollider")
                     {
-                        mainCollider cColider = child.GetComponent<mainCollider>();
-                        cColider.audio.Stop();
+                        child.GetComponent<mainCollider>().audio.Stop();
                     }
                 }
                 
@@ -181,7 +180,7 @@ public class tool : MonoBehaviour {
 
             if(refForcep.name == "referenceForcep")
             {
-                refForcep.gameObject.SendMessage("hideFromScene", this.stateDown);
+                refForcep.SendMessage("hideFromScene", this.stateDown);
             }
            
         }

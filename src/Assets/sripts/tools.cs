@@ -172,7 +172,7 @@ public class tools : MonoBehaviour {
         //animate tools back to initial position and animate collider back tool
         this._tool.mainCollider.collider.enabled = false;
 
-        this._tool.gameObject.transform.rotation = Quaternion.Slerp(this._tool.gameObject.transform.rotation, Quaternion.Euler(0, 0, 0), 30f);
+        this._tool.transform.rotation = Quaternion.Slerp(this._tool.transform.rotation, Quaternion.Euler(0, 0, 0), 30f);
 
         iTween.MoveTo(_gameObject, iTween.Hash("position", this._tool.intialPos, "islocal", true, "time", 0.6));
         iTween.MoveTo(this._tool.mainCollider, iTween.Hash("position", this._tool.pivot, "islocal", true, "time", 0.6, "oncomplete", "colliderReset", "oncompletetarget", this.gameObject, "oncompleteparams", this._tool.mainCollider));
