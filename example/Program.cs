@@ -1,5 +1,5 @@
 // The host: does the Unity player's part for the game. Builds the scene, then plays one command a
-// line from standard input (../shared/JOBS.md); what the game logs and what `show` asks is printed.
+// line from standard input (README.md); what the game logs and what `show` asks is printed.
 using System;
 using System.Globalization;
 using UnityEngine;

@@ -1,5 +1,5 @@
 // Builds in code the scene that the Unity editor holds for the game: the objects, names, tags,
-// components and wiring that its scripts rely on (../shared/JOBS.md). Sounds are named clips with
+// components and wiring that its scripts rely on. Sounds are named clips with
 // no samples. Roots are built inactive, wired, then activated, as when Unity loads a scene.
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// One test a job of ../shared/JOBS.md, then the rules they rest on; each through the scene of
+// One test for each thing the game does, then the rules they rest on; each through the scene of
 // example/Scene.cs and the host's commands. One class, so that they run one at a time.
 public class JobTests {
 	public JobTests() {
