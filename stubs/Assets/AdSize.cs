@@ -1,3 +1,5 @@
+// Stands in for the Google Mobile Ads plugin's AdSize: a banner's width and height. Not the
+// plugin's code; written from what the game calls.
 namespace GoogleMobileAds.Api
 {
     /// <summary>

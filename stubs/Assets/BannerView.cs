@@ -1,3 +1,5 @@
+// Stands in for the Google Mobile Ads plugin's BannerView: it hands each call to the native banner
+// client and raises the client's ad events. Not the plugin's code; written from what the game calls.
 using System;
 using GoogleMobileAds.Common;
 

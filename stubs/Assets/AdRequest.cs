@@ -1,3 +1,5 @@
+// Stands in for the Google Mobile Ads plugin's AdRequest and its Builder: it keeps what the game sets,
+// for the banner client. Not the plugin's code; written from what the game calls.
 using System;
 using System.Collections.Generic;
 
